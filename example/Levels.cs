@@ -14,6 +14,10 @@ public static partial class Levels
 		{
 			case "Inventory": Inventory(); break;
 			case "MoveToObject": MoveTo(); break;
+			case "MainMenu": MainMenu(); break;
+			case "EnvironmentSelection": EnvironmentSelection(); break;
+			case "WagonSelection": WagonSelection(); break;
+			case "EngineSelection": EngineSelection(); break;
 			default: Console.WriteLine("no layout for level " + level); break;
 		}
 	}
