@@ -18,6 +18,8 @@ public static partial class Levels
 			case "EnvironmentSelection": EnvironmentSelection(); break;
 			case "WagonSelection": WagonSelection(); break;
 			case "EngineSelection": EngineSelection(); break;
+			case "temp": case "Track1FreeMode": case "Track2FreeMode": case "Track3FreeMode":
+			case "Track1TimeChallenge": case "Track2TimeChallenge": case "Track3TimeChallenge": Track(); break;
 			default: Console.WriteLine("no layout for level " + level); break;
 		}
 	}

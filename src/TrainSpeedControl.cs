@@ -279,8 +279,8 @@ public class TrainSpeedControl : MonoBehaviour {
 			GameObject.Find ("Speed").GetComponent<TextMesh> ().text = "0";
 		}
 		// Shows exactly 150 near top speed because the eased speed may hover just under 10.
-		if (iscrash==false  && limit == 10f && speed>148.0f) {
-			GameObject.Find ("Speed").GetComponent<TextMesh>().text = "150";
+		if (iscrash==false  && limit == 10f && kmph>148.0f) {
+			GameObject.Find("Train_Modified").GetComponent<phatakScript>().speed.GetComponent<TextMesh>().text = "150";
 		}
 
 		// Slider bands map to target speeds: below 0.5 is reverse from -4 to -1, 0.5 to 0.55 is

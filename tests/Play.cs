@@ -30,6 +30,20 @@ static class Play
 		return output.ToString();
 	}
 
+	/// <summary>Runs frames of 1/60 s for that long and counts the times the object turns active.</summary>
+	public static int Flashes(string name, double seconds)
+	{
+		GameObject go = Host.Find(name);
+		int count = 0;
+		for (int i = (int)(seconds * 60); i > 0; i--)
+		{
+			bool was = go.activeSelf;
+			Host.Frame(1 / 60f);
+			if (!was && go.activeSelf) count++;
+		}
+		return count;
+	}
+
 	public static T Get<T>(string name) where T : Component { return Host.Find(name).GetComponent<T>(); }
 	public static string Show(string name) { return Commands.Show(Host.Find(name)); }
 }

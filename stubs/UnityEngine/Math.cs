@@ -110,8 +110,9 @@ namespace UnityEngine
 
 		static float Degrees(double radians)
 		{
-			double d = radians * 180 / Math.PI % 360;
-			return (float)(d < 0 ? d + 360 : d);
+			float d = (float)(radians * 180 / Math.PI % 360);
+			d = d < 0 ? d + 360f : d;
+			return d < 360f ? d : 0;
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)

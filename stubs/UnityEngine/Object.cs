@@ -252,7 +252,8 @@ namespace UnityEngine
 		static float Wrap(float angle)
 		{
 			angle %= 360f;
-			return angle < 0 ? angle + 360f : angle;
+			angle = angle < 0 ? angle + 360f : angle;
+			return angle < 360f ? angle : 0;
 		}
 	}
 }
