@@ -10,6 +10,8 @@ public static partial class Levels
 {
 	static void Track()
 	{
+		// Train_Modified comes first: its script shows the slider each frame, and the TrainSpeedControls,
+		// updated after it, hide the slider while the tank refills.
 		GameObject train = Obj("Train_Modified", 0, 0);
 		phatakScript crossing = train.AddComponent<phatakScript>();
 		crossing.help = Obj("help", 0, 0);
