@@ -10,9 +10,9 @@ public static partial class Levels
 		return go;
 	}
 
-	static GameObject Sprite(string name, float x, float y, bool on, GameObject parent = null, string tag = null)
+	static GameObject Sprite(string name, float x, float y, bool on, string tag = null)
 	{
-		GameObject go = Obj(name, x, y, 0, parent, tag);
+		GameObject go = Obj(name, x, y, 0, null, tag);
 		go.AddComponent<SpriteRenderer>().enabled = on;
 		return go;
 	}
@@ -25,11 +25,9 @@ public static partial class Levels
 		return go;
 	}
 
-	static Animation Animated(GameObject go, string clip)
+	static void Animated(GameObject go, string clip)
 	{
-		Animation animation = go.AddComponent<Animation>();
-		animation[clip].length = 1f;
-		return animation;
+		go.AddComponent<Animation>()[clip].length = 1f;
 	}
 
 	static void MainMenu()
@@ -70,8 +68,8 @@ public static partial class Levels
 	static void Carousel(float x, float view, float parked, string suffix, params string[] items)
 	{
 		for (int i = 0; i < items.Length; i++) Obj(items[i], x, i == 0 ? view : parked);
-		Sprite("Up" + suffix, x - 1.5f, 3, true, null, "up" + suffix).AddComponent<BoxCollider2D>();
-		Sprite("Down" + suffix, x - 1.5f, -3, true, null, "down" + suffix).AddComponent<BoxCollider2D>();
+		Sprite("Up" + suffix, x - 1.5f, 3, true, "up" + suffix).AddComponent<BoxCollider2D>();
+		Sprite("Down" + suffix, x - 1.5f, -3, true, "down" + suffix).AddComponent<BoxCollider2D>();
 	}
 
 	static void WagonSelection()

@@ -36,7 +36,7 @@ public static partial class Levels
 		crossing.graylight1 = Sprite("graylight1", 5, 4, true);
 		crossing.graylight2 = Sprite("graylight2", 5, 3, true);
 		crossing.redLight = Sprite("RedLight", 4, 4, true);
-		crossing.greenLight = Sprite("greenLight", 4, 3, false, null, "green");
+		crossing.greenLight = Sprite("greenLight", 4, 3, false, "green");
 		crossing.speed = Obj("Speed", 3, 4);
 		crossing.speed.AddComponent<TextMesh>().text = "0";
 		crossing.km = Obj("km", 3, 3);
