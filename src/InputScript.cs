@@ -73,6 +73,7 @@ public class InputScript : MonoBehaviour
 	void Update ()
 	{
 		if (Input.GetKeyDown(KeyCode.Escape) && Application.platform == RuntimePlatform.Android) {
+			Time.timeScale = 1f;
 			Application.LoadLevel("EngineSelection");
 		}
 

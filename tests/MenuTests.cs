@@ -9,7 +9,7 @@ public class MenuTests
 	{
 		Play.Level("MainMenu");
 		SpriteRenderer loading = Play.Get<SpriteRenderer>("Loading");
-		string o = Play.Do("wait 0.05", "tap rateus");
+		string o = Play.Do("tap rateus");
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=" + AdNetworkID_Android.PACKAGE_NAME, o);
 		Assert.True(Play.Get<AudioSource>("buttonsound").isPlaying);
 		Assert.Contains("OpenURL " + AdNetworkID_Android.MORE_APPS_URL, Play.Do("tap moreapps"));

@@ -105,7 +105,8 @@ public class TrackTests
 		Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=" + AdNetworkID_Android.PACKAGE_NAME, Play.Do("tap rateit"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ratedfakhar"));
 		Assert.False(Run.rate.activeSelf);
-		Assert.Contains("LoadLevel EngineSelection", Play.Do("back"));
+		Assert.Contains("LoadLevel EngineSelection", Play.Do("tap pause", "back"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
