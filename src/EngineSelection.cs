@@ -53,13 +53,11 @@ public class EngineSelection : MonoBehaviour
 		#region Animation
 		#region Engine selection animation
 		if(isNextBtnPressed && isEngine1) {
-			// Each frame moves both engines by speed. The step ends only when x is strictly above
-			// 10. An exact 10 matches neither branch, and the slide stops without switching
-			// engines.
+			// Each frame moves both engines by speed. The step ends once x reaches 10.
 			if(engine1.transform.position.x < 10) {
 				engine1.transform.Translate(new Vector3(speed, 0, 0));
 				engine2.transform.Translate(new Vector3(speed, 0, 0));
-			} else if(engine1.transform.position.x > 10) {
+			} else if(engine1.transform.position.x >= 10) {
 				isNextBtnPressed = false;
 				isEngine1 = false;
 				isEngine2 = true;
@@ -79,7 +77,7 @@ public class EngineSelection : MonoBehaviour
 			if(engine1.transform.position.x > 0) {
 				engine1.transform.Translate(new Vector3(-speed, 0, 0));
 				engine2.transform.Translate(new Vector3(-speed, 0, 0));
-			} else if(engine1.transform.position.x < 0) {
+			} else if(engine1.transform.position.x <= 0) {
 				isBackBtnPressed = false;
 				isEngine1 = true;
 				isEngine2 = false;

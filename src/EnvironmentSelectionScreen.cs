@@ -57,8 +57,8 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 	
 	void Start()
 	{
-		// The banner and interstitial are requested on entry. Both exits through the buttons
-		// destroy the banners before loading another scene.
+		// The banner and interstitial are requested on entry. Every exit destroys the banners
+		// before loading another scene.
 		SelteMex.MelrovikAds.getBanner ("MainMenu", SelteMex.MelrovikAds.BannerTopLeftPosition, true);		
 		SelteMex.MelrovikAds.getInterestitial ("MainMenu");
 		
@@ -195,13 +195,12 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 		#region Animation
 		#region Animation for environment
 		if(isUp1 && isEnvironment1) {
-			// Same stepping rule as the others. The slide ends only when y goes strictly past 7,
-			// and an exact 7 stalls. The outgoing item is parked at 7 and the incoming one sits at
-			// the view height -0.84.
+			// Same stepping rule as the others. The slide ends once y reaches 7. The outgoing item
+			// is parked at 7 and the incoming one sits at the view height -0.84.
 			if(env1.transform.position.y < 7) {
 				env1.transform.Translate(new Vector3(0, speed, 0));
 				env2.transform.Translate(new Vector3(0, speed, 0));
-			} else if(env1.transform.position.y > 7) {
+			} else if(env1.transform.position.y >= 7) {
 				down1.GetComponent<SpriteRenderer>().enabled = true;
 				down1.GetComponent<BoxCollider2D>().enabled = true;
 				isUp1 = false;
@@ -215,7 +214,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(env2.transform.position.y < 7) {
 				env2.transform.Translate(new Vector3(0, speed, 0));
 				env3.transform.Translate(new Vector3(0, speed, 0));
-			} else if(env2.transform.position.y > 7) {
+			} else if(env2.transform.position.y >= 7) {
 				
 				// The third scenery is the last, so the up arrow is hidden here.
 				up1.GetComponent<SpriteRenderer>().enabled = false;
@@ -238,7 +237,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(env1.transform.position.y > -0.84f) {
 				env1.transform.Translate(new Vector3(0, -speed, 0));
 				env2.transform.Translate(new Vector3(0, -speed, 0));
-			} else if(env1.transform.position.y < -0.84f) {
+			} else if(env1.transform.position.y <= -0.84f) {
 				down1.GetComponent<SpriteRenderer>().enabled = false;
 				down1.GetComponent<BoxCollider2D>().enabled = false;
 				isDown1 = false;
@@ -252,7 +251,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(env2.transform.position.y > -0.84f) {
 				env2.transform.Translate(new Vector3(0, -speed, 0));
 				env3.transform.Translate(new Vector3(0, -speed, 0));
-			} else if(env2.transform.position.y < -0.84f) {
+			} else if(env2.transform.position.y <= -0.84f) {
 				up1.GetComponent<SpriteRenderer>().enabled = true;
 				up1.GetComponent<BoxCollider2D>().enabled = true;
 				// Down stays visible after the move back to scenery 2, because scenery 1 is still
@@ -279,7 +278,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(engine1.transform.position.y < 7) {
 				engine1.transform.Translate(new Vector3(0, speed, 0));
 				engine2.transform.Translate(new Vector3(0, speed, 0));
-			} else if(engine1.transform.position.y > 7) {
+			} else if(engine1.transform.position.y >= 7) {
 				down2.GetComponent<SpriteRenderer>().enabled = true;
 				down2.GetComponent<BoxCollider2D>().enabled = true;
 				up2.GetComponent<SpriteRenderer>().enabled = false;
@@ -301,7 +300,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(engine1.transform.position.y > (-1.509139f)) {
 				engine1.transform.Translate(new Vector3(0, -speed, 0));
 				engine2.transform.Translate(new Vector3(0, -speed, 0));
-			} else if(engine1.transform.position.y < (-1.509139f)){
+			} else if(engine1.transform.position.y <= (-1.509139f)){
 				down2.GetComponent<SpriteRenderer>().enabled = false;
 				down2.GetComponent<BoxCollider2D>().enabled = false;
 				up2.GetComponent<SpriteRenderer>().enabled = true;
@@ -328,7 +327,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(wagon1.transform.position.y < 7) {
 				wagon1.transform.Translate(new Vector3(0, speed, 0));
 				wagon2.transform.Translate(new Vector3(0, speed, 0));
-			} else if(wagon1.transform.position.y > 7) {
+			} else if(wagon1.transform.position.y >= 7) {
 				down3.GetComponent<SpriteRenderer>().enabled = true;
 				down3.GetComponent<BoxCollider2D>().enabled = true;
 				isUp3 = false;
@@ -342,7 +341,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(wagon2.transform.position.y < 7) {
 				wagon2.transform.Translate(new Vector3(0, speed, 0));
 				wagon3.transform.Translate(new Vector3(0, speed, 0));
-			} else if(wagon2.transform.position.y > 7) {
+			} else if(wagon2.transform.position.y >= 7) {
 				down3.GetComponent<SpriteRenderer>().enabled = true;
 				down3.GetComponent<BoxCollider2D>().enabled = true;
 				isUp3 = false;
@@ -356,7 +355,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(wagon3.transform.position.y < 7) {
 				wagon3.transform.Translate(new Vector3(0, speed, 0));
 				wagon4.transform.Translate(new Vector3(0, speed, 0));
-			} else if(wagon3.transform.position.y > 7) {
+			} else if(wagon3.transform.position.y >= 7) {
 				down3.GetComponent<SpriteRenderer>().enabled = true;
 				down3.GetComponent<BoxCollider2D>().enabled = true;
 				isUp3 = false;
@@ -370,7 +369,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(wagon4.transform.position.y < 7) {
 				wagon4.transform.Translate(new Vector3(0, speed, 0));
 				wagon5.transform.Translate(new Vector3(0, speed, 0));
-			} else if(wagon4.transform.position.y > 7) {
+			} else if(wagon4.transform.position.y >= 7) {
 				down3.GetComponent<SpriteRenderer>().enabled = true;
 				down3.GetComponent<BoxCollider2D>().enabled = true;
 				up3.GetComponent<SpriteRenderer>().enabled = false;
@@ -394,7 +393,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(wagon1.transform.position.y > (-1.006681f)) {
 				wagon1.transform.Translate(new Vector3(0, -speed, 0));
 				wagon2.transform.Translate(new Vector3(0, -speed, 0));
-			} else if(wagon1.transform.position.y < (-1.006681f)){
+			} else if(wagon1.transform.position.y <= (-1.006681f)){
 				down3.GetComponent<SpriteRenderer>().enabled = false;
 				down3.GetComponent<BoxCollider2D>().enabled = false;
 				up3.GetComponent<SpriteRenderer>().enabled = true;
@@ -411,7 +410,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(wagon2.transform.position.y > (-1.006681f)) {
 				wagon2.transform.Translate(new Vector3(0, -speed, 0));
 				wagon3.transform.Translate(new Vector3(0, -speed, 0));
-			} else if(wagon2.transform.position.y < (-1.006681f)){
+			} else if(wagon2.transform.position.y <= (-1.006681f)){
 				up3.GetComponent<SpriteRenderer>().enabled = true;
 				up3.GetComponent<BoxCollider2D>().enabled = true;
 				isDown3 = false;
@@ -425,7 +424,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(wagon3.transform.position.y > (-1.006681f)) {
 				wagon3.transform.Translate(new Vector3(0, -speed, 0));
 				wagon4.transform.Translate(new Vector3(0, -speed, 0));
-			} else if(wagon3.transform.position.y < (-1.006681f)){
+			} else if(wagon3.transform.position.y <= (-1.006681f)){
 				up3.GetComponent<SpriteRenderer>().enabled = true;
 				up3.GetComponent<BoxCollider2D>().enabled = true;
 				isDown3 = false;
@@ -439,7 +438,7 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 			if(wagon4.transform.position.y > (-1.006681f)) {
 				wagon4.transform.Translate(new Vector3(0, -speed, 0));
 				wagon5.transform.Translate(new Vector3(0, -speed, 0));
-			} else if(wagon4.transform.position.y < (-1.006681f)){
+			} else if(wagon4.transform.position.y <= (-1.006681f)){
 				up3.GetComponent<SpriteRenderer>().enabled = true;
 				up3.GetComponent<BoxCollider2D>().enabled = true;
 				isDown3 = false;
@@ -457,12 +456,12 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 		#endregion
 		
 		#region Back Button Handling For Android
-		// The Android back key skips the ad teardown and the loading sprite that
-		// backUpClickListener does.
+		// The Android back key skips the loading sprite that backUpClickListener shows.
 		if (Input.GetKeyDown (KeyCode.Escape))
 		{
 			if (Application.platform == RuntimePlatform.Android)
 			{
+				SelteMex.MelrovikAds.destroyBanners ();
 				Application.LoadLevel("MainMenu");
 			}
 		}
@@ -472,22 +471,22 @@ public class EnvironmentSelectionScreen : MonoBehaviour
 		if (Input.GetMouseButtonDown(0)) {
 			var mousePos2D = camera.ScreenToWorldPoint(Input.mousePosition);
 			var hit = Physics2D.Raycast(mousePos2D, Vector2.zero);
-	        // Each tag sets only a request flag. The animation blocks above drop any request that
-	        // is not valid for the current item.
+	        // Each tag sets only a request flag, and none while the opposite slide runs. The animation
+	        // blocks above drop any request that is not valid for the current item.
 	        if(hit != null && hit.collider != null)
 			{
 				if(hit.collider.tag == "up") {
-					isUp1 = true;
+					isUp1 = !isDown1;
 				} else if(hit.collider.tag == "down") {
-					isDown1 = true;
+					isDown1 = !isUp1;
 				} else if(hit.collider.tag == "up1") {
 					isUp2 = true;
 				} else if(hit.collider.tag == "down1") {
 					isDown2 = true;
 				} else if(hit.collider.tag == "up2") {
-					isUp3 = true;
+					isUp3 = !isDown3;
 				} else if(hit.collider.tag == "down2") {
-					isDown3 = true;
+					isDown3 = !isUp3;
 				}
 			}
 		}

@@ -11,8 +11,7 @@ public class MoveToObject : MonoBehaviour {
 		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(objectToMoveTowards.position - transform.position), t);
 		
 		// move the rotator towards the target at a constant speed regardless of how quickly the heading was converted
-		float s = Mathf.Clamp01(speed * Time.deltaTime);
-		// The step is capped at 1 unit per frame: speed 30 at 0.05 s gives 1.5 but moves 1.
+		float s = speed * Time.deltaTime;
 		transform.position += transform.forward * s;
 		
 		// draw a line between the rotator and the target

@@ -44,7 +44,7 @@ public class WagonSelection : MonoBehaviour
 			Application.LoadLevel ("WagonSelection");
 		}
 		// A Next press slides the current and following wagon right by a fixed amount each frame
-		// until the current passes x = 10. Both are then snapped to exact slots so drift cannot
+		// until the current reaches x = 10. Both are then snapped to exact slots so drift cannot
 		// build up.
 		if (isNextBtnPressed && isWagon1) {
 			if(wagon1.transform.position.x<10)
@@ -52,7 +52,7 @@ public class WagonSelection : MonoBehaviour
 				wagon1.transform.Translate(new Vector3(speed,0,0));
 				wagon2.transform.Translate(new Vector3(speed,0,0));
 			}
-			else if(wagon1.transform.position.x>10)
+			else if(wagon1.transform.position.x>=10)
 			{
 				isNextBtnPressed=false;
 				isWagon1=false;
@@ -67,7 +67,7 @@ public class WagonSelection : MonoBehaviour
 				wagon2.transform.Translate(new Vector3(speed,0,0));
 				wagon3.transform.Translate(new Vector3(speed,0,0));
 			}
-			else if(wagon2.transform.position.x>10)
+			else if(wagon2.transform.position.x>=10)
 			{
 				isNextBtnPressed=false;
 				isWagon2=false;
@@ -82,7 +82,7 @@ public class WagonSelection : MonoBehaviour
 				wagon3.transform.Translate(new Vector3(speed,0,0));
 				wagon4.transform.Translate(new Vector3(speed,0,0));
 			}
-			else if(wagon3.transform.position.x>10)
+			else if(wagon3.transform.position.x>=10)
 			{
 				isNextBtnPressed=false;
 				isWagon3=false;
@@ -98,7 +98,7 @@ public class WagonSelection : MonoBehaviour
 				wagon4.transform.Translate(new Vector3(speed,0,0));
 				wagon5.transform.Translate(new Vector3(speed,0,0));
 			}
-			else if(wagon4.transform.position.x>10)
+			else if(wagon4.transform.position.x>=10)
 			{
 				isNextBtnPressed=false;
 				isWagon4=false;
@@ -118,7 +118,7 @@ public class WagonSelection : MonoBehaviour
 				wagon1.transform.Translate(new Vector3(-speed,0,0));
 				wagon2.transform.Translate(new Vector3(-speed,0,0));
 			}
-			else if(wagon1.transform.position.x<0)
+			else if(wagon1.transform.position.x<=0)
 			{
 				isBackBtnPressed=false;
 				isWagon1=true;
@@ -133,7 +133,7 @@ public class WagonSelection : MonoBehaviour
 				wagon2.transform.Translate(new Vector3(-speed,0,0));
 				wagon3.transform.Translate(new Vector3(-speed,0,0));
 			}
-			else if(wagon2.transform.position.x<0)
+			else if(wagon2.transform.position.x<=0)
 			{
 				isBackBtnPressed=false;
 				isWagon2=true;
@@ -148,7 +148,7 @@ public class WagonSelection : MonoBehaviour
 				wagon3.transform.Translate(new Vector3(-speed,0,0));
 				wagon4.transform.Translate(new Vector3(-speed,0,0));
 			}
-			else if(wagon3.transform.position.x<0)
+			else if(wagon3.transform.position.x<=0)
 			{
 				isBackBtnPressed=false;
 				isWagon3=true;
@@ -163,7 +163,7 @@ public class WagonSelection : MonoBehaviour
 				wagon4.transform.Translate(new Vector3(-speed,0,0));
 				wagon5.transform.Translate(new Vector3(-speed,0,0));
 			}
-			else if(wagon4.transform.position.x<0)
+			else if(wagon4.transform.position.x<=0)
 			{
 				isBackBtnPressed=false;
 				isWagon4=true;
@@ -186,11 +186,11 @@ public class WagonSelection : MonoBehaviour
 			{
 				if(hit.collider.tag == "nextBtn")
 				{
-					isNextBtnPressed = true;
+					isNextBtnPressed = !isBackBtnPressed;
 				}
 				else if(hit.collider.tag == "backBtn")
 				{
-					isBackBtnPressed = true;
+					isBackBtnPressed = !isNextBtnPressed;
 				}
 				else if(hit.collider.tag == "SelectBtn")
 				{

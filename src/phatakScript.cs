@@ -385,18 +385,17 @@ public class phatakScript : MonoBehaviour
 		for(int i=0;i<plane.Length;i++)
 		{
 			
-			// With zero lives this repeats every frame for each polySurface492 object and restarts
-			// the break animation and its coroutine per pole, so the crash panel and ad call can
-			// run many times.
-			if(life == 0)
+			// With zero lives this runs once: it plays the break animation on every pole and starts
+			// one coroutine for the crash panel and ad call.
+			if(life == 0 && !iscrash)
 			{
 				iscrash=true;
 				isgameover=true;
 				foreach(GameObject singnalpole in phataksignal)
 				{
 					singnalpole.animation.Play("break1");
-					StartCoroutine(signalbreak());
 				}
+				StartCoroutine(signalbreak());
 			}
 		}
 		}

@@ -16,13 +16,13 @@ public class playTrainRunningAnimation : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// Stops only when nearly still and the limit is 0; the speed bands below can restart it.
+		// Stops only when nearly still and the limit is 0; the speed bands below are skipped then.
 		if (GameObject.Find ("Engine").GetComponent<TrainSpeedControl> ().speed < 1 && GameObject.Find ("Engine").GetComponent<TrainSpeedControl> ().limit == 0) {
 			animation.Stop();
 		}
 		// Speeds of exactly 6 or 8, or up to 4, leave the playback rate unchanged and just keep
 		// the loop playing.
-		if(GameObject.Find ("Engine").GetComponent<TrainSpeedControl>().speed > 4 && GameObject.Find ("Engine").GetComponent<TrainSpeedControl>().speed < 6)
+		else if(GameObject.Find ("Engine").GetComponent<TrainSpeedControl>().speed > 4 && GameObject.Find ("Engine").GetComponent<TrainSpeedControl>().speed < 6)
 		{
 			animation["Take 001"].speed = 1.5f;
 		}

@@ -16,12 +16,11 @@ public class playTrainRunningAnimation2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// The speed test runs before the bands, so the rate change still applies in the same
-		// frame.
+		// The stop test runs before the bands, and a stop skips them in that frame.
 		if (GameObject.Find ("Engine").GetComponent<TrainSpeedControl> ().speed < 1 && GameObject.Find ("Engine").GetComponent<TrainSpeedControl> ().limit == 0) {
 						animation.Stop ();
 				}
-		if(GameObject.Find ("Engine").GetComponent<TrainSpeedControl>().speed > 4 && GameObject.Find ("Engine").GetComponent<TrainSpeedControl>().speed < 6)
+		else if(GameObject.Find ("Engine").GetComponent<TrainSpeedControl>().speed > 4 && GameObject.Find ("Engine").GetComponent<TrainSpeedControl>().speed < 6)
 		{
 			animation["idle"].speed = 1.5f;
 		}

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -102,6 +103,8 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("Wagon"));
 		Assert.Contains("sprite=off", Play.Show("Down2"));
 		Assert.Contains("sprite=on", Play.Show("Up2"));
+		Play.Do("tap Up2", "wait 1", "tap Up", "tap Up2", "wait 0.1", "tap Down", "tap Down2", "wait 1.5");
+		Assert.Equal(new[] { 7f, -0.84f, 7f, -1.006681f }, new[] { "city", "jungle", "W2", "W3" }.Select(n => Host.Find(n).transform.position.y));
 	}
 
 	[Fact]
@@ -118,6 +121,8 @@ public class MenuTests
 		Assert.Equal(2, PlayerPrefs.GetInt("Wagon"));
 		Play.Level("WagonSelection");
 		Assert.Contains("LoadLevel WagonSelection", Play.Do("wait 0.05", "back"));
+		Play.Do("tap next", "wait 1", "tap next", "wait 0.1", "tap back", "wait 1.5");
+		Assert.Equal(Vector3.zero, Host.Find("W3").transform.position);
 	}
 
 	[Fact]
@@ -144,6 +149,10 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("GameMode"));
 		Play.Level("EngineSelection");
 		Assert.Contains("LoadLevel EnvironmentSelection", Play.Do("wait 0.05", "back"));
+		Play.Level("EngineSelection");
+		Host.Find("W1").transform.position = new Vector3(9.6f, 0, 0);
+		Play.Do("tap next", "wait 0.1", "tap select");
+		Assert.Equal(2, PlayerPrefs.GetInt("Engine"));
 	}
 
 	[Fact]

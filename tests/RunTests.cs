@@ -122,6 +122,7 @@ public class RunTests
 		Play.Do("wait 0.1", "tap ok", "slider 1", "wait 6", "tap brake", "wait 13");
 		Assert.Equal(1, Run.life);
 		Play.Do("slider 0.15");
+		new GameObject("Road2").tag = "polySurface492";
 		for (int i = 0; i < 300 && Run.life > 0; i++) Host.Frame(1 / 60f);
 		Assert.Equal(0, Run.life);
 		Assert.Equal(0f, Play.Get<TrainSpeedControl>("Wagon").speed);

@@ -37,6 +37,7 @@ public class TrackTests
 		Assert.Equal(speed - 0.1f, Engine.speed, 3);
 		Play.Do("wait 3");
 		Assert.Equal(0f, Engine.speed);
+		Assert.False(Play.Get<Animation>("Engine").IsPlaying("Take 001") || Play.Get<Animation>("Driver").IsPlaying("idle"));
 	}
 
 	[Fact]
