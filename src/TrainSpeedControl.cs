@@ -88,22 +88,22 @@ public class TrainSpeedControl : MonoBehaviour {
 		Wagon4.SetActive (false);
 		Wagon5.SetActive (false);
 
-		int temp = PlayerPrefs.GetInt ("Wagon");
-		if (temp == 1)
+		int wagon = PlayerPrefs.GetInt ("Wagon");
+		if (wagon == 1)
 			Wagon1.SetActive (true);
-		else if (temp == 2)
+		else if (wagon == 2)
 			Wagon2.SetActive (true);
-		else if (temp == 3)
+		else if (wagon == 3)
 			Wagon3.SetActive (true);
-		else if (temp == 4)
+		else if (wagon == 4)
 			Wagon4.SetActive (true);
-		else if (temp == 5)
+		else if (wagon == 5)
 			Wagon5.SetActive (true);
 
-		int temp2 = PlayerPrefs.GetInt ("Engine");
-		if (temp2 == 1)
+		int engine = PlayerPrefs.GetInt ("Engine");
+		if (engine == 1)
 			Engine1.SetActive (true);
-		else if (temp2 == 2)
+		else if (engine == 2)
 			Engine2.SetActive (true);
 	}
 
@@ -271,9 +271,9 @@ public class TrainSpeedControl : MonoBehaviour {
 		}
 
 		float kmph = speed * 15f;
-		int temp = (int)kmph;
+		int shownKmph = (int)kmph;
 		if (iscrash == false && !GameObject.Find("Train_Modified").GetComponent<phatakScript>().isgameover && !GameObject.Find("Train_Modified").GetComponent<phatakScript>().ispause) {
-			GameObject.Find("Train_Modified").GetComponent<phatakScript>().speed.GetComponent<TextMesh>().text=temp.ToString();
+			GameObject.Find("Train_Modified").GetComponent<phatakScript>().speed.GetComponent<TextMesh>().text=shownKmph.ToString();
 		}
 		if (iscrash == true) {
 			GameObject.Find ("Speed").GetComponent<TextMesh> ().text = "0";
@@ -288,62 +288,62 @@ public class TrainSpeedControl : MonoBehaviour {
 		// values ≤ 0.1 match no band and keep the previous limit.
 		if (speedControl.value>0.1f && speedControl.value<0.2f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = -4f;
 		}
 		else if (speedControl.value>0.2f && speedControl.value<0.3f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = -3f;
 		}
 		else if (speedControl.value>0.3f && speedControl.value<0.4f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = -2f;
 		}
 		else if (speedControl.value>0.4f && speedControl.value<0.5f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit=-1f;
 		}
 		else if (speedControl.value>0.55f && speedControl.value<0.6f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = 2f;
 		}
 		else if (speedControl.value>0.6f && speedControl.value<0.7f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = 4f;
 		}
 		else if (speedControl.value>0.7f && speedControl.value<0.8f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = 6f;
 		}
 		else if (speedControl.value>0.8f && speedControl.value<0.9f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = 8f;
 		}
 		else if (speedControl.value>0.9f && speedControl.value <= 1.0f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = 10f;
 		}
 		else if (speedControl.value>0.5f && speedControl.value<0.55f) {
 			Engine.GetComponent<TrainSpeedControl>().isBrake = false;
-			foreach (GameObject zombie in Wagons)
-				zombie.GetComponent<TrainSpeedControl>().isBrake = false;
+			foreach (GameObject wagon in Wagons)
+				wagon.GetComponent<TrainSpeedControl>().isBrake = false;
 			limit = 0f;
 		}
 

@@ -47,17 +47,17 @@ public class phatakScript : MonoBehaviour
 	void Start () 
 	{
 		// Picks which gameplay music plays; any value other than 1, 2 or 3 plays none.
-		int	mySete = PlayerPrefs.GetInt ("Environment");
-		if(mySete == 1)
+		int	environment = PlayerPrefs.GetInt ("Environment");
+		if(environment == 1)
 		{
 			GameObject.Find ("Gameplay").audio.Play ();		
 		}
-		else if(mySete == 2)
+		else if(environment == 2)
 		{
 
 			GameObject.Find ("Gameplay2").audio.Play ();	
 		}
-		else if(mySete == 3)
+		else if(environment == 3)
 		{
 			GameObject.Find ("Gameplay1").audio.Play ();
 		}
@@ -391,9 +391,9 @@ public class phatakScript : MonoBehaviour
 			{
 				iscrash=true;
 				isgameover=true;
-				foreach(GameObject singnalpole in phataksignal)
+				foreach(GameObject signalpole in phataksignal)
 				{
-					singnalpole.animation.Play("break1");
+					signalpole.animation.Play("break1");
 				}
 				StartCoroutine(signalbreak());
 			}
