@@ -81,8 +81,7 @@ public class InputScript : MonoBehaviour
 		{
 			// A zero-direction 2D raycast at the tap's HUD world point returns the collider under
 			// the finger.
-			var BoxColl = hudCamera.ScreenToWorldPoint(Input.mousePosition);
-			var worldPos = new Vector2(BoxColl.x, BoxColl.y);
+			var worldPos = hudCamera.ScreenToWorldPoint(Input.mousePosition);
 			var hit = Physics2D.Raycast(worldPos, Vector2.zero);
 			if(hit)
 			{

@@ -60,7 +60,7 @@ public class MainMenuScript :GSSNetworkHandlerDelegate {
 	private void playupClickListener(GameObject sender)
 	{
 
-		((SpriteRenderer)(GameObject.Find("Loading").GetComponent<SpriteRenderer>())).enabled = true;
+		GameObject.Find("Loading").GetComponent<SpriteRenderer>().enabled = true;
 		Application.LoadLevel("EnvironmentSelection"); 
 	}
 	
@@ -148,11 +148,9 @@ public class MainMenuScript :GSSNetworkHandlerDelegate {
 			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			
 			
-			NetworkHandler obj = new NetworkHandler (this);
-			
 			//The SDK will initialize based on the below parameters.
-			MelrovikAds.setConfig (false, "com.lorvoza.steam.train.simulator", "Steam Train 3D", "3",
-				obj);
+			MelrovikAds.setConfig (false, AdNetworkID_Android.PACKAGE_NAME, "Steam Train 3D", "3",
+				new NetworkHandler (this));
 		}
 	}
 
