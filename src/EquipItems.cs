@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Inventory exampleSet some random items inside of the "Armor/Weapons" section -- WARNING: Not for re-use!
+/// Inventory example: Set some random items inside of the "Armor/Weapons" section -- WARNING: Not for re-use!
 /// </summary>
 
 [AddComponentMenu("NGUI/Examples/Equip Items")]

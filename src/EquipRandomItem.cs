@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Inventory exampleCreate a random item out of what's available in InvDatabase, and equip it.
+/// Inventory example: Create a random item out of what's available in InvDatabase, and equip it.
 /// </summary>
 
 [AddComponentMenu("NGUI/Examples/Equip Random Item")]

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Inventory exampleEquipment slot is able to wear or remove equipment.
+/// Inventory example: Equipment slot is able to wear or remove equipment.
 /// </summary>
 
 [AddComponentMenu("NGUI/Examples/UI Equipment Slot")]

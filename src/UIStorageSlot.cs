@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Inventory exampleStorage slot is able to contain an item.
+/// Inventory example: Storage slot is able to contain an item.
 /// </summary>
 
 [AddComponentMenu("NGUI/Examples/UI Storage Slot")]
